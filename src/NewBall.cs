@@ -1,0 +1,106 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class NewBall : MonoBehaviour {
+
+	public float speed = 30;
+	public int score;
+	public int scoreRight;
+	public Text left;
+	public Text right;
+	public Text rWins;
+	public Text lWins;
+	public Rigidbody2D rb;
+	int random;
+	int coinFlip;
+	int start;
+	// Use this for initialization
+	void Start () {
+
+		// Integer upper bound is exclusive, so the first serve goes left or right with equal odds.
+		coinFlip = Random.Range (1, 3);
+
+		if (coinFlip == 1) {
+
+			random = -1;
+		}
+
+		if (coinFlip == 2) {
+
+			random = 1;
+		}
+		start = 0;
+		rWins.enabled = false;
+		lWins.enabled = false;
+		// Time scale survives scene reloads, so this undoes the win slowdown.
+		Time.timeScale = 1f;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if (start == 0) {
+			start = 1;
+			speed = 30;
+			GetComponent<Rigidbody2D> ().velocity = new Vector2 (random, 0) * speed;
+		}
+
+		if (score >= 10) {
+			lWins.enabled = true;
+			Time.timeScale = 0.25f;
+		}
+		if (scoreRight >= 10) {
+			rWins.enabled = true;
+			Time.timeScale = 0.25f;
+		}
+	}
+
+	void OnCollisionEnter2D(Collision2D col)
+	{
+		if (col.gameObject.name == "Racket Left")
+		{
+			// Offset from the paddle centre over its height, so 1 above a 4-tall paddle gives
+			// 0.25.
+			float y = hitFactor (transform.position, col.transform.position, col.collider.bounds.size.y);
+			Vector2 dir = new Vector2(1, y).normalized;
+
+			// Speed grows by 10 per paddle hit with no upper bound until a point resets it to 30.
+			speed = speed + 10;
+			GetComponent<Rigidbody2D> ().velocity = dir * speed;
+		}
+		if (col.gameObject.name == "Racket")
+		{
+			float y = hitFactor(transform.position, col.transform.position, col.collider.bounds.size.y);
+			Vector2 dir = new Vector2(-1, y).normalized;
+
+			speed = speed + 10;
+			GetComponent<Rigidbody2D> ().velocity = dir * speed;
+		}
+
+		//reset
+		if (col.gameObject.tag == "Respawn")
+		{	
+			score ++;
+			left.text = "" + score;
+			transform.position = new Vector2 (0, 0);
+			rb.velocity = new Vector2 (0, 0);
+			random = 1;
+			start = 0;
+
+		}
+		if (col.gameObject.tag == "RespawnLeft")
+		{
+			scoreRight ++;
+			right.text = "" + scoreRight;
+			transform.position = new Vector2 (0, 0);
+			rb.velocity = new Vector2 (0, 0);
+			random = -1;
+			start = 0;
+		}
+	}
+	float hitFactor(Vector2 ballPos, Vector2 racketPos, float racketheight)
+	{
+		return (ballPos.y - racketPos.y) / racketheight;
+	}
+}
