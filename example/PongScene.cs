@@ -23,10 +23,7 @@ public class PongScene {
 		for (int i = 0; i < 20; i++)
 			Hit (racketLeft);
 		Show ("20 hits more");
-		for (int i = 0; i < 10; i++) {
-			Hit (wallRight);
-			ball.SendMessage ("Update");
-		}
+		Misses (wallRight, 10);
 		Show ("10 misses on the right");
 		button.SendMessage ("restartGame");
 		Show ("Restart");
@@ -82,6 +79,14 @@ public class PongScene {
 	// The engine's message to the ball when it touches that object.
 	public static void Hit (GameObject other) {
 		ball.SendMessage ("OnCollisionEnter2D", new Collision2D { gameObject = other });
+	}
+
+	// Each miss is followed by the frame that serves again.
+	public static void Misses (GameObject wall, int times) {
+		for (int i = 0; i < times; i++) {
+			Hit (wall);
+			ball.SendMessage ("Update");
+		}
 	}
 
 	static void Show (string step) {

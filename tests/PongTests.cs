@@ -14,13 +14,6 @@ public class PongTests {
 		Assert.Equal (0.25f, velocity.y / Math.Abs (velocity.x), 3);
 	}
 
-	static void Misses (GameObject wall, int times) {
-		for (int i = 0; i < times; i++) {
-			Hit (wall);
-			ball.SendMessage ("Update");
-		}
-	}
-
 	static void NoWinner () {
 		Assert.False (lWins.enabled || rWins.enabled);
 		Assert.Equal (1f, Time.timeScale);
@@ -74,9 +67,10 @@ public class PongTests {
 	[InlineData (false)]
 	public void TenPointsWin (bool leftScores) {
 		Load ("Ball");
-		Misses (leftScores ? wallRight : wallLeft, 9);
+		GameObject wall = leftScores ? wallRight : wallLeft;
+		Misses (wall, 9);
 		NoWinner ();
-		Misses (leftScores ? wallRight : wallLeft, 1);
+		Misses (wall, 1);
 		Assert.Equal (leftScores, lWins.enabled);
 		Assert.Equal (!leftScores, rWins.enabled);
 		Assert.Equal (0.25f, Time.timeScale);
