@@ -12,7 +12,7 @@ public class Ball : MonoBehaviour {
 	public Text rWins;
 	public Text lWins;
 	public Rigidbody2D rb;
-	int random;
+	int direction;
 	int coinFlip;
 	int start;
 	// Use this for initialization
@@ -23,12 +23,12 @@ public class Ball : MonoBehaviour {
 
 		if (coinFlip == 1) {
 
-			random = -1;
+			direction = -1;
 		}
 
 		if (coinFlip == 2) {
 
-			random = 1;
+			direction = 1;
 		}
 		start = 0;
 		rWins.enabled = false;
@@ -43,7 +43,7 @@ public class Ball : MonoBehaviour {
 		if (start == 0) {
 			start = 1;
 			speed = 30;
-			GetComponent<Rigidbody2D> ().velocity = new Vector2 (random, 0) * speed;
+			GetComponent<Rigidbody2D> ().velocity = new Vector2 (direction, 0) * speed;
 		}
 
 		if (score >= 10) {
@@ -90,7 +90,7 @@ public class Ball : MonoBehaviour {
 			transform.position = new Vector2 (0, 0);
 			rb.velocity = new Vector2 (0, 0);
 			// The next serve moves toward +x.
-			random = 1;
+			direction = 1;
 			start = 0;
 
 		}
@@ -100,7 +100,7 @@ public class Ball : MonoBehaviour {
 			right.text = "" + scoreRight;
 			transform.position = new Vector2 (0, 0);
 			rb.velocity = new Vector2 (0, 0);
-			random = -1;
+			direction = -1;
 			start = 0;
 		}
 	}

@@ -12,7 +12,7 @@ public class NewBall : MonoBehaviour {
 	public Text rWins;
 	public Text lWins;
 	public Rigidbody2D rb;
-	int random;
+	int direction;
 	int coinFlip;
 	int start;
 	// Use this for initialization
@@ -23,12 +23,12 @@ public class NewBall : MonoBehaviour {
 
 		if (coinFlip == 1) {
 
-			random = -1;
+			direction = -1;
 		}
 
 		if (coinFlip == 2) {
 
-			random = 1;
+			direction = 1;
 		}
 		start = 0;
 		rWins.enabled = false;
@@ -43,7 +43,7 @@ public class NewBall : MonoBehaviour {
 		if (start == 0) {
 			start = 1;
 			speed = 30;
-			GetComponent<Rigidbody2D> ().velocity = new Vector2 (random, 0) * speed;
+			GetComponent<Rigidbody2D> ().velocity = new Vector2 (direction, 0) * speed;
 		}
 
 		if (score >= 10) {
@@ -85,7 +85,7 @@ public class NewBall : MonoBehaviour {
 			left.text = "" + score;
 			transform.position = new Vector2 (0, 0);
 			rb.velocity = new Vector2 (0, 0);
-			random = 1;
+			direction = 1;
 			start = 0;
 
 		}
@@ -95,7 +95,7 @@ public class NewBall : MonoBehaviour {
 			right.text = "" + scoreRight;
 			transform.position = new Vector2 (0, 0);
 			rb.velocity = new Vector2 (0, 0);
-			random = -1;
+			direction = -1;
 			start = 0;
 		}
 	}
